@@ -46,9 +46,13 @@ namespace IISPLParserGenerator.Tests
         [Fact]
         public void Testlex2CountsEachKindOfToken()
         {
-            Assert.Equal("String No: 10 Character No: 50 Line No: 3 Odd No: 1 Even No: 1 Integer No: 2 Real No: 1"
+            Assert.Equal("String No: 10 Character No: 50 Line No: 2 Odd No: 1 Even No: 1 Integer No: 2 Real No: 1"
                 + " Scientific No: 1 Identifier No: 4 Email No: 1",
                 Count("ab a1b2 +35 -8\n3.14 2.5e10 3rd it's name@host.com\n"));
+            // A carriage return ends a line too.
+            Assert.Equal("String No: 1 Character No: 3 Line No: 1 Odd No: 0 Even No: 0 Integer No: 0 Real No: 0"
+                + " Scientific No: 0 Identifier No: 1 Email No: 0",
+                Count("ab\r"));
         }
 
         [Fact]

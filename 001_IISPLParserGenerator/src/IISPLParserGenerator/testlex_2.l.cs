@@ -62,7 +62,7 @@ namespace IISPLParserGenerator
 		{
 			switch (state)
 			{
-				// States 1 and 2 are reached from 0 on a single code (39 or 10) and have no moves
+				// States 1 and 2 are reached from 0 on a single code (13 or 10) and have no moves
 				// out. The token is therefore always one character long, and CharacterNo grows by
 				// one rather than by lexbuf.Length. LnNo counts both states alike.
 				case 1:
@@ -166,7 +166,7 @@ namespace IISPLParserGenerator
 			// even or odd. For example, codes 49, 50, 55 go 0 to 6 to 14 to 15, and the token is
 			// counted odd.
 			trans = new int[,] {
-				{ 0 ,1 ,39 },
+				{ 0 ,1 ,13 },
 				{ 0 ,2 ,10 },
 				{ 0 ,3 ,43 },
 				{ 0 ,4 ,124 },
@@ -285,6 +285,7 @@ namespace IISPLParserGenerator
 				{ 0 ,10 ,37 },
 				{ 0 ,10 ,38 },
 				// ' 39
+				{ 0 ,10 ,39 },
 				{ 0 ,10 ,40 },
 				{ 0 ,10 ,41 },
 				// * 42
