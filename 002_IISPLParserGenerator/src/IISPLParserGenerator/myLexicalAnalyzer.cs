@@ -175,7 +175,7 @@ namespace IISPLParserGenerator
             // keyword path, it stays an identifier however long it grows. States 9, 10 and 19
             // through 22 have no rows of their own, so their tokens end there. 4 reaches 17 and 18
             // on one code each, and 28 rejoins 17 on the same code that takes 4 to 17. 17 sends
-            // three codes to 27 and the ten codes to 26, while 27 has only the ten.
+            // two codes to 27 and the ten codes to 26, while 27 has only the ten.
             this.trans = new int[,] {
    { 0, 1, 105 },
    { 0, 2, 116 },
@@ -891,7 +891,6 @@ namespace IISPLParserGenerator
    { 17, 26, 56 },
    { 17, 26, 57 },
    { 17, 27, 43 },
-   { 17, 27, 124 },
    { 17, 27, 45 },
    { 18, 28, 48 },
    { 18, 28, 49 },
