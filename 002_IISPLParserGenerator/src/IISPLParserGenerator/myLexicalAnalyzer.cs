@@ -80,7 +80,7 @@ namespace IISPLParserGenerator
                 case 26:
                 case 28:
                     // The printed text is the prefix followed by the contents of lexbuf.
-                    return "T_NUM, " + this.lexbuf.ToString();
+                    return "T_NUM, " + this.lexbuf;
 
 
                     //T_ID
@@ -99,7 +99,7 @@ namespace IISPLParserGenerator
                 case 16:
                 case 24:
                 case 25:
-                    return "T_ID," + this.lexbuf.ToString();
+                    return "T_ID," + this.lexbuf;
 
 
                     //LT
